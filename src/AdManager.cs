@@ -389,10 +389,8 @@ public class AdManager : UnityDoDesSingle<AdManager>
         Debug.Log("newreward refreshAdNum");
         foreach (var item in priority)
         {
-            // AdId is compared with currPriority as an index, which only matches while priority
-            // keeps the Awake order; the current platform is skipped so its count keeps driving
-            // CutRule.
-            if (item.AdId != currPriority && item.currNum >= item.targetNum)
+            // The current platform is skipped so its count keeps driving CutRule.
+            if (item != CurrAd && item.currNum >= item.targetNum)
             {
                 Debug.Log("newreward refreshAdNum"+item.AdId);
                 item.currNum = 0;
@@ -496,6 +494,31 @@ public class AdManager : UnityDoDesSingle<AdManager>
 
     public void LoadRewardAd()
     {
+        // 加载当前平台的激励视频
+        switch (CurrAd.ToString())
+        {
+            case "CsjNumber":
+                CsjAdManager.Get.LoadRewardVideoAd();
+                break;
+            case "YlbNumber":
+                YlbAdManager.Get.LoadRewardVideoAd();
+                break;
+            case "YlhNumber":
+                YlhAdManager.LoadRewardVideoAd();
+                break;
+            case "KsNumber":
+                KsAdManager.Get.LoadRewardVideoAd();
+                break;
+            case "SigMobNumber":
+                SigMobAdManager.Get.LoadRewardVideoAd();
+                break;
+            case "OneWayNumber":
+                OneWaySDK.loadRewardedAd();
+                break;
+            case "KVNumber":
+                KlevinManager.LoadRewardVideoAd();
+                break;
+        }
     }
 
     bool isInit;
@@ -830,7 +853,7 @@ public class AdManager : UnityDoDesSingle<AdManager>
     /// <summary>
     /// 下载任务开关
     /// </summary>
-    List<bool> downLoadTaskSwitchList;
+    List<bool> downLoadTaskSwitchList => new List<bool> { IsCsjDownLoadTaskCanShow, IsYlbDownLoadTaskCanShow, IsOneWayDownLoadTaskCanShow };
 
     /// <summary>
     /// 优亿玛的下载任务
@@ -849,9 +872,6 @@ public class AdManager : UnityDoDesSingle<AdManager>
         if (IsCsjDownLoadTaskCanShow || IsYlbDownLoadTaskCanShow||IsOneWayDownLoadTaskCanShow)
         {
 
-            // The switch list is a copy taken at init, so later changes to the
-            // IsXxxDownLoadTaskCanShow flags change the outer check but not which entries are
-            // enabled.
             if (downLoadTaskSwitchList[DownLoadTaskRewardInedx])
             {
                 UnityDoDesSingle<DownLoadTaskTool>.Get.StartTaskPlatform = DownLoadTaskRewardInedx;
@@ -861,8 +881,7 @@ public class AdManager : UnityDoDesSingle<AdManager>
             }
             else
             {
-                // Skips to the next task platform and retries; if the outer check passes but every
-                // copied switch is false, this recurses without end.
+                // Skips to the next task platform and retries; the outer check keeps one switched on.
                 DownLoadTaskLoadError();
             }
 
@@ -887,7 +906,6 @@ public class AdManager : UnityDoDesSingle<AdManager>
     {
         // Index order here is the value given to StartTaskPlatform: 0 Csj, 1 Ylb, 2 OneWay.
         DownLoadTaskList= new List<Action> { CsjAdManager.Get.DirectShowRewardVideoAd, YlbAdManager.Get.DirectShowRewardVideoAd, OneWaySDK.DirectShowRewardVideoAd };
-        downLoadTaskSwitchList=new List<bool> { IsCsjDownLoadTaskCanShow, IsYlbDownLoadTaskCanShow, IsOneWayDownLoadTaskCanShow};
     }
 
     struct adrand

@@ -148,6 +148,7 @@ public class GameManager : MonoBehaviour
             UnityDoDesSingle<HttpTool>.Get.RefreshApk();
         }
 
+        UnityDoDesSingle<AdManager>.Get.InitializeAllAd();
         if (!string.IsNullOrEmpty(UnityDoDesSingle<GameDataManager>.Get.GameDataModel.Token))
         {
             UnityDoDesSingle<AdManager>.Get.ShowSplashAd();
