@@ -461,7 +461,7 @@ public class AdManager : UnityDoDesSingle<AdManager>
     public void GetReward(int adPlat)
     {
         isBeReawrd = false;
-        StatisticsManager.Get.SendAdEvent(CurrAd.ToString());
+        StatisticsManager.Get.SendAdEvent(GetNumber(adPlat).ToString());
         PostVerify(adPlat);
         StartCoroutine(Tool.DelayedAction(() =>
         {
