@@ -278,9 +278,9 @@ public class AdManager : UnityDoDesSingle<AdManager>
     /// <summary>
     /// Any id outside 0..5, including negatives, maps to kVNumber.
     /// </summary>
-    Number GetNumber(int name)
+    Number GetNumber(int id)
     {
-        switch (name)
+        switch (id)
         {
             case 0:
                 return csjNumber;
@@ -306,22 +306,19 @@ public class AdManager : UnityDoDesSingle<AdManager>
     {
         CurrAd.ToString();
         List<adrand> adlist = new List<adrand>();
-        adlist.Add(new adrand() { index = CsjIndex, name = 0 });
-        adlist.Add(new adrand() { index = YlbIndex, name = 1 });
-        adlist.Add(new adrand() { index = YlhIndex, name = 2 });
-        adlist.Add(new adrand() { index = KsIndex, name = 3 });
-        adlist.Add(new adrand() { index = SigmobIndex, name = 4 });
-        adlist.Add(new adrand() { index = OneWayIndex, name = 5 });
-        adlist.Add(new adrand() { index = KVIndex, name = 6 });
+        adlist.Add(new adrand() { index = CsjIndex, id = 0 });
+        adlist.Add(new adrand() { index = YlbIndex, id = 1 });
+        adlist.Add(new adrand() { index = YlhIndex, id = 2 });
+        adlist.Add(new adrand() { index = KsIndex, id = 3 });
+        adlist.Add(new adrand() { index = SigmobIndex, id = 4 });
+        adlist.Add(new adrand() { index = OneWayIndex, id = 5 });
+        adlist.Add(new adrand() { index = KVIndex, id = 6 });
         adlist.Sort((x, y) => -x.index.CompareTo(y.index));
-        int m = 0;
-
         for (int i = 0; i < adlist.Count; i++)
         {
-            // m never changes, so every slot of priority is overwritten in sorted order; GetNumber
-            // returns the backing fields, so the lazy getters must have run first or the slot
-            // becomes null.
-            priority[i - m]= GetNumber(adlist[i].name);
+            // Every slot of priority is overwritten in sorted order; GetNumber returns the backing
+            // fields, so the lazy getters must have run first or the slot becomes null.
+            priority[i]= GetNumber(adlist[i].id);
         }
     }
     int getNext(int index)//获取索引后一位，循环
@@ -361,27 +358,27 @@ public class AdManager : UnityDoDesSingle<AdManager>
         }
         return num;
     }
-    public void SetEachNum(int CsjIndex, int YlbIndex, int YlhIndex, int KsIndex, int SigmobIndex = 1, int OneWayIndex = 10,int KVIndex=100) 
+    public void SetEachNum(int CsjTargetNum, int YlbTargetNum, int YlhTargetNum, int KsTargetNum, int SigmobTargetNum = 1, int OneWayTargetNum = 10,int KVTargetNum=100) 
     {
         // These write straight to the backing fields, so they throw if the matching getter has not
         // yet created the Number; Awake does that through priority.
-        csjNumber.targetNum = CsjIndex;
-        ylbNumber.targetNum = YlbIndex;
-        ylhNumber.targetNum = YlhIndex;
-        ksNumber.targetNum = KsIndex;
-        sigmobNumber.targetNum = SigmobIndex;
-        oneWayNumber.targetNum = OneWayIndex;
-        kVNumber.targetNum = KVIndex;
+        csjNumber.targetNum = CsjTargetNum;
+        ylbNumber.targetNum = YlbTargetNum;
+        ylhNumber.targetNum = YlhTargetNum;
+        ksNumber.targetNum = KsTargetNum;
+        sigmobNumber.targetNum = SigmobTargetNum;
+        oneWayNumber.targetNum = OneWayTargetNum;
+        kVNumber.targetNum = KVTargetNum;
     }
-    public void SetMaxTime(int CsjIndex, int YlbIndex, int YlhIndex, int KsIndex, int SigmobIndex = 1800, int OneWayIndex = 1800, int KVIndex = 1800)
+    public void SetMaxTime(int CsjMaxTime, int YlbMaxTime, int YlhMaxTime, int KsMaxTime, int SigmobMaxTime = 1800, int OneWayMaxTime = 1800, int KVMaxTime = 1800)
     {
-        csjNumber.maxTime = CsjIndex;
-        ylbNumber.maxTime = YlbIndex;
-        ylhNumber.maxTime = YlhIndex;
-        ksNumber.maxTime = KsIndex;
-        sigmobNumber.maxTime = SigmobIndex;
-        oneWayNumber.maxTime = OneWayIndex;
-        kVNumber.maxTime = KVIndex;
+        csjNumber.maxTime = CsjMaxTime;
+        ylbNumber.maxTime = YlbMaxTime;
+        ylhNumber.maxTime = YlhMaxTime;
+        ksNumber.maxTime = KsMaxTime;
+        sigmobNumber.maxTime = SigmobMaxTime;
+        oneWayNumber.maxTime = OneWayMaxTime;
+        kVNumber.maxTime = KVMaxTime;
     }
 
     void refreshAdNum()
@@ -408,16 +405,16 @@ public class AdManager : UnityDoDesSingle<AdManager>
            // read back with Convert.ToDateTime, so a change of culture between writing and reading
            // can make this throw.
            var AdTime=AdModel.adTime[0];
-            DateTime testa = Convert.ToDateTime(AdTime);
+            DateTime firstAdTime = Convert.ToDateTime(AdTime);
             // Example: with targetNum 3 and maxTime 3600, three views within 3600 seconds of the
             // first move on to the next platform; if the first is older than that, it is removed
             // and the count goes from 3 to 2.
-            if (DateTime.Now.Subtract(testa).TotalSeconds > CurrAd.maxTime)
+            if (DateTime.Now.Subtract(firstAdTime).TotalSeconds > CurrAd.maxTime)
             {
                 AdModel.adTime.Remove(AdTime);
                 CurrAd.currNum -= 1;
                 Save();
-                Debug.Log(string.Format("没有在规定时间内达到广告请求上线，当前平台{0}已看广告次数减一，从新设置新的第一次观看广告时间:{1}-----{2}", CurrAd.ToString(), DateTime.Now.Subtract(testa).TotalSeconds, CurrAd.targetNum));
+                Debug.Log(string.Format("没有在规定时间内达到广告请求上线，当前平台{0}已看广告次数减一，从新设置新的第一次观看广告时间:{1}-----{2}", CurrAd.ToString(), DateTime.Now.Subtract(firstAdTime).TotalSeconds, CurrAd.targetNum));
             }
             else
             {
@@ -581,9 +578,9 @@ public class AdManager : UnityDoDesSingle<AdManager>
         isBeReawrd = true;
         this.isresidue = isresidue;
         RewardAction = action;
-        int c;
-        GameDataManager.Get.GetAwardMultiplicity(out c,true);
-        if (c <= 0)
+        int residue;
+        GameDataManager.Get.GetAwardMultiplicity(out residue,true);
+        if (residue <= 0)
         {
             isBeReawrd = false;
             Tooltip.ShowTooltip("今日广告次数已用完！");
@@ -591,7 +588,7 @@ public class AdManager : UnityDoDesSingle<AdManager>
         }
         // Assumes a daily limit of 30 views; this is only a log value and does not change the
         // check above.
-        Debug.Log("今天已经看了" + (30 - c));
+        Debug.Log("今天已经看了" + (30 - residue));
         if (GameManager.IsExemptAd)
         {
           
@@ -709,9 +706,9 @@ public class AdManager : UnityDoDesSingle<AdManager>
         var totalMoney = GameDataManager.Get.GameDataModel.totalMoney;
         var cbkNum = GameDataManager.Get.GameDataModel.csjCbk;
         // Example: totalMoney 95 gives floor(95/30) = 3, so Csj is forced until csjCbk reaches 3.
-        var rewardCama = Mathf.Floor(totalMoney / 30);
-        Debug.Log("newreward验证穿山甲回调" + totalMoney + ":" + cbkNum+":"+ rewardCama);
-        if (cbkNum < rewardCama)
+        var needCbkNum = Mathf.Floor(totalMoney / 30);
+        Debug.Log("newreward验证穿山甲回调" + totalMoney + ":" + cbkNum+":"+ needCbkNum);
+        if (cbkNum < needCbkNum)
         {
             var isCsjPlaySucced = CsjAdManager.Get.ShowExpressRewardAd(null, false);
             Debug.Log("newreward 穿山甲回调不够，优先播放穿山甲");
@@ -757,11 +754,11 @@ public class AdManager : UnityDoDesSingle<AdManager>
         }
     }
 
-    bool realShowReward(Number index)
+    bool realShowReward(Number num)
     {
-        Debug.Log("newreward播放:" + index +" 次数:"+index.currNum+"/"+ index.targetNum);
+        Debug.Log("newreward播放:" + num +" 次数:"+num.currNum+"/"+ num.targetNum);
         bool isPlaySucced = false;
-        switch (index.ToString())
+        switch (num.ToString())
         {
             case "CsjNumber":
                 isPlaySucced=CsjAdManager.Get.ShowExpressRewardAd(null, false);
@@ -911,7 +908,7 @@ public class AdManager : UnityDoDesSingle<AdManager>
     struct adrand
     {
         public int index;
-        public int name;
+        public int id;
     }
 
 }
