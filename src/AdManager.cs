@@ -14,7 +14,7 @@ public class Number
     {
         get
         {
-            switch (name.ToString())
+            switch (name)
             {
                 case "CsjNumber":
                     return AdManager.Get.AdModel.csjNum;
@@ -39,7 +39,7 @@ public class Number
           
             // Every assignment saves the whole AdModel to disk, so a loop that resets several
             // counters writes once per counter.
-            switch (name.ToString())
+            switch (name)
             {
                 case "CsjNumber":
                     AdManager.Get.AdModel.csjNum = value;
@@ -80,7 +80,7 @@ public class Number
     }
     public override string ToString()
     {
-        return name.ToString();
+        return name;
     }
     public int ToId()
     {
