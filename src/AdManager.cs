@@ -567,7 +567,7 @@ public class AdManager : UnityDoDesSingle<AdManager>
 
         if (!GameManager.IsHaveWifi)
         {
-            Tooltip.ShowTooltip("此功能暂未开启");
+            Tooltip.ShowTooltip(GameManager.NoWifiToolitpStr);
             return;
         }
         Debug.Log("可以看广告吗-广告是否在播放--" + !isBeReawrd);
@@ -586,9 +586,7 @@ public class AdManager : UnityDoDesSingle<AdManager>
             Tooltip.ShowTooltip("今日广告次数已用完！");
             return;
         }
-        // Assumes a daily limit of 30 views; this is only a log value and does not change the
-        // check above.
-        Debug.Log("今天已经看了" + (30 - residue));
+        Debug.Log("今天已经看了" + (GameDataManager.EverydayAdMaxNum - residue));
         if (GameManager.IsExemptAd)
         {
           

@@ -55,7 +55,7 @@ public class GameDataModel
 public class GameDataManager : UnityDoDesSingle<GameDataManager>
 {
     /// <summary> 每日激励广告上限 </summary>
-    const int EverydayAdMaxNum = 30;
+    public const int EverydayAdMaxNum = 30;
 
     /// <summary> 红包功能开关 </summary>
     public bool IsOpenHB = true;
