@@ -222,10 +222,10 @@ public class GameManager : MonoBehaviour
             UnityDoDesSingle<TaskManager>.Get.AcceptTask(id, true);
         }
     }
-    void OnApplicationPause(bool focus)
+    void OnApplicationPause(bool pauseStatus)
     {
         //从后台返回游戏调用
-        if (!focus)
+        if (!pauseStatus)
         {
 
             UnityDoDesSingle<DownLoadTaskTool>.Get.JudgeTask();
@@ -234,7 +234,7 @@ public class GameManager : MonoBehaviour
 
             UnityDoDesSingle<UIManager>.Get.GetPanel<HomeMainPlane>().mijiBut.gameObject.SetActive(!(JudgeInstall() || UnityDoDesSingle<GameDataManager>.Get.GameDataModel.LevelGrade < 7));
         }
-        Debug.Log("当程序进入前台时" + focus + IsOpenSing + IsOpenFee);
+        Debug.Log("当程序进入前台时" + pauseStatus + IsOpenSing + IsOpenFee);
     }
 
     public void ShowSplashAd()
